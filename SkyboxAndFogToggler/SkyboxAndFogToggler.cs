@@ -49,7 +49,6 @@ namespace SkyboxAndFogToggler
             fogTogglerButton.hoveredBgSprite = buttonhovered;
             fogTogglerButton.focusedBgSprite = buttonhovered;
             fogTogglerButton.pressedBgSprite = buttonlocation + "Pressed";
-            ToolController tool = Singleton<ToolController>.instance;
             fogTogglerButton.text = "Normal Fog";
             fogTogglerButton.textColor = new Color32(255, 255, 255, 255);
             fogTogglerButton.name = "SkyboxAndFogTogglerButton";

@@ -132,9 +132,6 @@ public class FogEffect : MonoBehaviour {
 	public bool m_edgeFog = true;
 }
 
-public class ToolController : MonoBehaviour {
-}
-
 public class Game {
 	public static void Main(string[] args) {
 		List<ILoadingExtension> extensions = new List<ILoadingExtension>();
